@@ -1,0 +1,9 @@
+/// <summary>
+/// Values start at 1; default(AN_SoomlaEventType) is 0, which matches no member.
+/// </summary>
+public enum AN_SoomlaEventType {
+    SOOMLA_EVENT_STARTED = 1,
+    SOOMLA_EVENT_FINISHED = 2,
+    SOOMLA_EVENT_CNACELED = 3,
+    SOOMLA_EVENT_FAILED = 4
+}
