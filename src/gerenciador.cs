@@ -152,8 +152,7 @@ public class gerenciador : MonoBehaviour {
 
         PlayerPrefs.SetInt("valormonstro", 0);
 
-        // This reads "ususario", while Update reads "usuario" every frame.
-        usuario = PlayerPrefs.GetString("ususario");
+        usuario = PlayerPrefs.GetString("usuario");
         level = PlayerPrefs.GetInt("level");
 
 
@@ -1065,8 +1064,6 @@ public class gerenciador : MonoBehaviour {
         xpgeral_int = PlayerPrefs.GetInt("xpgeral");
         xpgeral.value = xpgeral_int;
 
-        // Start reads the key "ususario" while this reads "usuario"; this per-frame read
-        // overwrites the field either way.
         usuario = PlayerPrefs.GetString("usuario");
         nomepessoa.text = usuario;
 
