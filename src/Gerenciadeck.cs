@@ -88,7 +88,7 @@ public class gerenciadeck : MonoBehaviour {
 	}
 
 	public void salvar(){ // salva o nome do jogador
-		PlayerPrefs.SetString("player",meunome.text);
+		PlayerPrefs.SetString("usuario",meunome.text);
 		telaname.SetActive (false);
 	}
 
