@@ -1,0 +1,141 @@
+using System;
+using System.IO;
+using UnityEngine;
+using Vuforia;
+using Xunit;
+
+// Jobs 14 and 15: AR marker tracking and AR card tracking.
+public class ArTests : Stage, IDisposable
+{
+	xmgHybridTracking tracker;
+	static readonly byte[] Classifier = File.ReadAllBytes(Path.Combine(AppContext.BaseDirectory, "Resources", "classifier0.bytes"));
+
+	static Renderer Shape(string name)
+	{
+		var shape = new GameObject(name).AddComponent<MeshRenderer>();
+		shape.enabled = false;
+		return shape;
+	}
+
+	// The native tracker keeps its classifiers until the scene ends and Unity sends OnDisable.
+	public void Dispose() => tracker?.gameObject.SendMessage("OnDisable");
+
+	void Tracker(bool mirror = true)
+	{
+		tracker = Add<xmgHybridTracking>();
+		tracker.MirrorVideo = mirror;
+		tracker.CaptureWidth = 64;
+		tracker.CaptureHeight = 48;
+		Run(0.2f);
+	}
+
+	[Fact]
+	public void MarkerInTheFramePlacesItsObjectMirroredAndShowsIt()
+	{
+		Renderer cg1 = Shape("CGobject1"), cg2 = Shape("CGobject2");
+		Tracker();
+		var frame = new byte[64 * 48 * 4];
+		Classifier.CopyTo(frame, (5 * 64 + 10) * 4);
+
+		Host.CameraFrame(frame);
+		Run(0.1f);
+
+		GameObject pivot1 = GameObject.Find("Pivot1");
+		Assert.Same(pivot1.transform, cg1.transform.parent);
+		Assert.Equal(new Vector3(-10, 5, 0), pivot1.transform.position);
+		Assert.True(cg1.enabled);
+		Assert.False(cg2.enabled);
+		Assert.Contains("Protection Alert - Please reload the plugin", Host.Labels);
+		Assert.Contains("Screen: 1280x720 - 64x48", Host.Labels);
+
+		Host.CameraFrame(new byte[frame.Length]);
+		Run(0.1f);
+		Assert.False(cg1.enabled);
+	}
+
+	[Fact]
+	public void UnmirroredVideoKeepsTheMarkersSide()
+	{
+		Shape("CGobject1");
+		Tracker(false);
+		var frame = new byte[64 * 48 * 4];
+		Classifier.CopyTo(frame, (7 * 64 + 3) * 4);
+
+		Host.CameraFrame(frame);
+		Run(0.1f);
+
+		Assert.Equal(new Vector3(3, 7, 0), GameObject.Find("Pivot1").transform.position);
+	}
+
+	[Fact]
+	public void RefusedCameraCreatesNothing()
+	{
+		Host.CameraAllowed = false;
+		Tracker();
+
+		Host.CameraFrame(new byte[64 * 48 * 4]);
+		Run(0.2f);
+
+		Assert.Null(tracker.GetComponent<xmgWebCamTexture>());
+		Assert.Null(GameObject.Find("Pivot1"));
+		Assert.Equal(new[] { "" }, Host.Labels);
+	}
+
+	// A card with a renderer on a child and a collider and a wireframe on an inactive child, all off.
+	static GameObject Card(bool trackable)
+	{
+		var carta = new GameObject("carta");
+		if (trackable)
+		{
+			carta.AddComponent<TrackableBehaviour>().TrackableName = "dragon";
+		}
+		carta.AddComponent<WireframeTrackableEventHandler>();
+		var visivel = new GameObject("visivel");
+		var escondido = new GameObject("escondido");
+		visivel.transform.parent = carta.transform;
+		escondido.transform.parent = carta.transform;
+		escondido.SetActive(false);
+		visivel.AddComponent<MeshRenderer>().enabled = false;
+		escondido.AddComponent<Collider>().enabled = false;
+		escondido.AddComponent<WireframeBehaviour>().enabled = false;
+		Run(0.1f);
+		return carta;
+	}
+
+	static bool[] Parts(GameObject carta) => new[]
+	{
+		carta.GetComponentsInChildren<Renderer>(true)[0].enabled,
+		carta.GetComponentsInChildren<Collider>(true)[0].enabled,
+		carta.GetComponentsInChildren<WireframeBehaviour>(true)[0].enabled,
+	};
+
+	[Fact]
+	public void TrackedCardSwitchesOnEverythingUnderItAndLostSwitchesItOff()
+	{
+		GameObject carta = Card(true);
+		var alvo = carta.GetComponent<TrackableBehaviour>();
+
+		alvo.ReportStatus(TrackableBehaviour.Status.TRACKED);
+		Assert.Equal(new[] { true, true, true }, Parts(carta));
+		Assert.Contains("Trackable dragon found", Host.Log);
+
+		alvo.ReportStatus(TrackableBehaviour.Status.NOT_FOUND);
+		Assert.Equal(new[] { false, false, false }, Parts(carta));
+
+		alvo.ReportStatus(TrackableBehaviour.Status.DETECTED);
+		Assert.Equal(new[] { true, true, true }, Parts(carta));
+	}
+
+	[Fact]
+	public void CardWithoutATrackableKeepsItsChildren()
+	{
+		GameObject carta = Card(false);
+		var outro = new GameObject("outro").AddComponent<TrackableBehaviour>();
+		Run(0.1f);
+
+		outro.ReportStatus(TrackableBehaviour.Status.TRACKED);
+
+		Assert.Equal(new[] { false, false, false }, Parts(carta));
+		Assert.Empty(Host.Log);
+	}
+}
