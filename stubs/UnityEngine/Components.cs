@@ -74,9 +74,9 @@ namespace UnityEngine
         internal static Color32[] frame = new Color32[0];
         internal static int frameNumber;
         int framesRead;
+        bool playing;
 
         public int requestedWidth, requestedHeight;
-        public bool isPlaying { get; private set; }
 
         public WebCamTexture(int requestedWidth, int requestedHeight)
         {
@@ -84,12 +84,12 @@ namespace UnityEngine
             this.requestedHeight = requestedHeight;
         }
 
-        public void Play() => isPlaying = true;
+        public void Play() => playing = true;
 
-        public void Stop() => isPlaying = false;
+        public void Stop() => playing = false;
 
         // True while a frame that was not read yet stands before the camera.
-        public bool didUpdateThisFrame => isPlaying && framesRead != frameNumber;
+        public bool didUpdateThisFrame => playing && framesRead != frameNumber;
 
         public Color32[] GetPixels32(Color32[] colors)
         {
