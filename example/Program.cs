@@ -131,7 +131,7 @@ void Report()
 	}
 	foreach (string logged in Host.Log)
 	{
-		Console.WriteLine("  log: " + logged);
+		Console.WriteLine("  log: " + logged?.Split('\n')[0]);
 	}
 	if (Host.SceneAsked != null)
 	{
