@@ -1,8 +1,8 @@
-// A scene's part: puts a script from src/ on an object of its own and fills each of its public
-// references that is still empty with a fresh, active object named after the field, as the
-// Inspector would have set it. Arrays get 40 elements, enough for every index the scripts use.
+// A scene's part: puts scripts from src/ and stand-in components on an object of its own and fills
+// each script's public references that are still empty with a fresh, active object named after the
+// field, as the Inspector would have set it. Arrays get 40 elements, enough for every index the
+// scripts use.
 using System;
-using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
 using UnityEngine;
@@ -10,17 +10,26 @@ using UnityEngine.UI;
 
 public static class Scene
 {
-	// Every object made here, the scripts' own and their references.
-	public static readonly List<GameObject> Made = new List<GameObject>();
-
 	static readonly Type[] References = { typeof(GameObject), typeof(Text), typeof(Image), typeof(Slider), typeof(InputField), typeof(AudioSource), typeof(Animation), typeof(Collider), typeof(Sprite) };
 
 	public static T Add<T>() where T : MonoBehaviour => (T)Add(typeof(T));
 
-	public static MonoBehaviour Add(Type script)
+	public static MonoBehaviour Add(Type script) => (MonoBehaviour)Add(script.Name, script)[0];
+
+	public static Component[] Add(string name, params Type[] types)
 	{
-		var behaviour = (MonoBehaviour)((GameObject)Make(typeof(GameObject), script.Name)).AddComponent(script);
-		foreach (FieldInfo field in script.GetFields(BindingFlags.Public | BindingFlags.Instance).Where(f => f.GetValue(behaviour) == null))
+		var made = new GameObject(name);
+		Component[] components = types.Select(made.AddComponent).ToArray();
+		foreach (MonoBehaviour behaviour in components.OfType<MonoBehaviour>())
+		{
+			Fill(behaviour);
+		}
+		return components;
+	}
+
+	static void Fill(MonoBehaviour behaviour)
+	{
+		foreach (FieldInfo field in behaviour.GetType().GetFields(BindingFlags.Public | BindingFlags.Instance).Where(f => f.GetValue(behaviour) == null))
 		{
 			Type type = field.FieldType.IsArray ? field.FieldType.GetElementType() : field.FieldType;
 			if (!References.Contains(type))
@@ -41,7 +50,6 @@ public static class Scene
 				field.SetValue(behaviour, Make(type, field.Name));
 			}
 		}
-		return behaviour;
 	}
 
 	static UnityEngine.Object Make(Type type, string name)
@@ -51,7 +59,6 @@ public static class Scene
 			return new Sprite { name = name };
 		}
 		var made = new GameObject(name);
-		Made.Add(made);
 		return type == typeof(GameObject) ? made : (UnityEngine.Object)made.AddComponent(type);
 	}
 }

@@ -5,10 +5,11 @@ using Vuforia;
 using Xunit;
 
 // Jobs 14 and 15: AR marker tracking and AR card tracking.
-public class ArTests : Stage, IDisposable
+public class ArTests : Stage
 {
 	xmgHybridTracking tracker;
-	static readonly byte[] Classifier = File.ReadAllBytes(Path.Combine(AppContext.BaseDirectory, "Resources", "classifier0.bytes"));
+
+	static byte[] Classifier(int id) => File.ReadAllBytes(Path.Combine(AppContext.BaseDirectory, "Resources", "classifier" + id + ".bytes"));
 
 	static Renderer Shape(string name)
 	{
@@ -16,9 +17,6 @@ public class ArTests : Stage, IDisposable
 		shape.enabled = false;
 		return shape;
 	}
-
-	// The native tracker keeps its classifiers until the scene ends and Unity sends OnDisable.
-	public void Dispose() => tracker?.gameObject.SendMessage("OnDisable");
 
 	void Tracker(bool mirror = true)
 	{
@@ -30,27 +28,37 @@ public class ArTests : Stage, IDisposable
 	}
 
 	[Fact]
-	public void MarkerInTheFramePlacesItsObjectMirroredAndShowsIt()
+	public void MarkersInTheFramePlaceTheirObjectsMirroredAndShowThem()
 	{
 		Renderer cg1 = Shape("CGobject1"), cg2 = Shape("CGobject2");
 		Tracker();
 		var frame = new byte[64 * 48 * 4];
-		Classifier.CopyTo(frame, (5 * 64 + 10) * 4);
+		Classifier(0).CopyTo(frame, (5 * 64 + 10) * 4);
+		Classifier(1).CopyTo(frame, (20 * 64 + 30) * 4);
 
 		Host.CameraFrame(frame);
 		Run(0.1f);
 
-		GameObject pivot1 = GameObject.Find("Pivot1");
+		GameObject pivot1 = GameObject.Find("Pivot1"), pivot2 = GameObject.Find("Pivot2");
 		Assert.Same(pivot1.transform, cg1.transform.parent);
+		Assert.Same(pivot2.transform, cg2.transform.parent);
 		Assert.Equal(new Vector3(-10, 5, 0), pivot1.transform.position);
+		Assert.Equal(new Vector3(-30, 20, 0), pivot2.transform.position);
 		Assert.True(cg1.enabled);
-		Assert.False(cg2.enabled);
+		Assert.True(cg2.enabled);
 		Assert.Contains("Protection Alert - Please reload the plugin", Host.Labels);
 		Assert.Contains("Screen: 1280x720 - 64x48", Host.Labels);
 
 		Host.CameraFrame(new byte[frame.Length]);
 		Run(0.1f);
 		Assert.False(cg1.enabled);
+		Assert.False(cg2.enabled);
+
+		// Switched off, the tracker hears OnDisable from the engine and removes its pivots.
+		tracker.enabled = false;
+		Run(0.1f);
+		Assert.True(pivot1 == null);
+		Assert.True(cg2.gameObject == null);
 	}
 
 	[Fact]
@@ -59,7 +67,7 @@ public class ArTests : Stage, IDisposable
 		Shape("CGobject1");
 		Tracker(false);
 		var frame = new byte[64 * 48 * 4];
-		Classifier.CopyTo(frame, (7 * 64 + 3) * 4);
+		Classifier(0).CopyTo(frame, (7 * 64 + 3) * 4);
 
 		Host.CameraFrame(frame);
 		Run(0.1f);

@@ -25,8 +25,13 @@ namespace UnityEngine
         internal static readonly List<Object> destroying = new List<Object>();
         static readonly List<Routine> routines = new List<Routine>();
 
+        // The scene ends: its running scripts get OnDisable, then everything starts anew.
         public static void Reset()
         {
+            foreach (MonoBehaviour script in Scripts())
+            {
+                script.Disabling();
+            }
             GameObject.scene.Clear();
             routines.Clear();
             destroying.Clear();
@@ -41,7 +46,13 @@ namespace UnityEngine
             Input.location.lastData = new LocationInfo();
             Input.acceleration = new Vector3();
             WebCamTexture.frame = new Color32[0];
+            WebCamTexture.frameNumber = 0;
+            Screen.orientation = 0;
         }
+
+        // The scene's objects, switched off ones included, and the saved values.
+        public static IReadOnlyList<GameObject> Objects => GameObject.scene;
+        public static IReadOnlyDictionary<string, object> Saved => PlayerPrefs.saved;
 
         // Advances one frame of the given length.
         public static void Frame(float seconds)
@@ -83,17 +94,20 @@ namespace UnityEngine
             {
                 script.Call("OnGUI");
             }
-            foreach (Object obj in destroying.ToArray())
+            // An OnDisable sent here may destroy more objects; they go in this frame too.
+            while (destroying.Count > 0)
             {
+                Object obj = destroying[0];
+                destroying.RemoveAt(0);
                 Remove(obj);
             }
-            destroying.Clear();
         }
 
-        // Puts a frame, four bytes a pixel, before the webcam.
+        // Puts a frame, four bytes a pixel, before the webcam; a last partial pixel is padded with zeros.
         public static void CameraFrame(byte[] pixels)
         {
-            var frame = new Color32[pixels.Length / 4];
+            var frame = new Color32[(pixels.Length + 3) / 4];
+            Array.Resize(ref pixels, frame.Length * 4);
             for (int i = 0; i < frame.Length; i++)
             {
                 frame[i] = new Color32 { r = pixels[4 * i], g = pixels[4 * i + 1], b = pixels[4 * i + 2], a = pixels[4 * i + 3] };
@@ -108,6 +122,10 @@ namespace UnityEngine
         {
             if (obj is GameObject g)
             {
+                foreach (MonoBehaviour script in g.components.OfType<MonoBehaviour>().ToArray())
+                {
+                    script.Disabling();
+                }
                 foreach (Transform child in g.transform.children.ToArray())
                 {
                     Remove(child.gameObject);
@@ -117,6 +135,7 @@ namespace UnityEngine
             }
             else if (obj is Component c)
             {
+                (c as MonoBehaviour)?.Disabling();
                 c.gameObject.components.Remove(c);
             }
             obj.destroyed = true;

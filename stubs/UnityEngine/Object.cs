@@ -62,7 +62,18 @@ namespace UnityEngine
             scene.Add(this);
         }
 
-        public void SetActive(bool value) => activeSelf = value;
+        // Switching off a running object sends OnDisable to the started scripts in it and under it.
+        public void SetActive(bool value)
+        {
+            if (!value && activeInHierarchy)
+            {
+                foreach (MonoBehaviour script in GetComponentsInChildren<MonoBehaviour>())
+                {
+                    script.Disabling();
+                }
+            }
+            activeSelf = value;
+        }
 
         public T AddComponent<T>() where T : Component => (T)AddComponent(typeof(T));
 
@@ -207,7 +218,21 @@ namespace UnityEngine
 
     public class Behaviour : Component
     {
-        public bool enabled = true;
+        bool on = true;
+
+        // Switching off a started script sends it OnDisable.
+        public bool enabled
+        {
+            get => on;
+            set
+            {
+                if (on && !value)
+                {
+                    (this as MonoBehaviour)?.Disabling();
+                }
+                on = value;
+            }
+        }
     }
 
     public class MonoBehaviour : Behaviour
@@ -217,6 +242,15 @@ namespace UnityEngine
         internal bool live => enabled && !gone && gameObject.activeInHierarchy;
 
         public void StartCoroutine(IEnumerator routine) => Host.Run(this, routine);
+
+        // OnDisable, once a started script that is running stops: disabled, switched off or destroyed.
+        internal void Disabling()
+        {
+            if (started && live)
+            {
+                Call("OnDisable");
+            }
+        }
 
         // The engine finds a script's messages by name, private ones included; an exception is
         // logged and the caller goes on.

@@ -10,7 +10,7 @@ namespace UnityEngine
 {
     public static class PlayerPrefs
     {
-        static readonly Dictionary<string, object> saved = new Dictionary<string, object>();
+        internal static readonly Dictionary<string, object> saved = new Dictionary<string, object>();
 
         // A key never written reads as 0 or "".
         public static int GetInt(string key) => saved.TryGetValue(key, out object value) && value is int i ? i : 0;
