@@ -130,20 +130,17 @@ public class DeckAndBattleTests : Stage
 	[Fact]
 	public void NightmareDrawsFourDifferentMonsters()
 	{
-		for (int seed = 0; seed < 10; seed++)
-		{
-			Host.Reset();
-			Random.InitState(seed);
-			var luta = Add<gerar_round>();
-			luta.tipo = 2;
+		// With this seed the second, third and fourth draws each repeat an earlier one once.
+		Random.InitState(6974);
+		var luta = Add<gerar_round>();
+		luta.tipo = 2;
 
-			Run(2);
+		Run(2);
 
-			int[] drawn = { PlayerPrefs.GetInt("monster2a"), PlayerPrefs.GetInt("monster2b"), PlayerPrefs.GetInt("monster2c"), PlayerPrefs.GetInt("monster2d") };
-			Assert.All(drawn, m => Assert.InRange(m, 1, 38));
-			Assert.Equal(4, new System.Collections.Generic.HashSet<int>(drawn).Count);
-			Assert.True(luta.monster[drawn[0]].activeSelf);
-		}
+		int[] drawn = { PlayerPrefs.GetInt("monster2a"), PlayerPrefs.GetInt("monster2b"), PlayerPrefs.GetInt("monster2c"), PlayerPrefs.GetInt("monster2d") };
+		Assert.All(drawn, m => Assert.InRange(m, 1, 38));
+		Assert.Equal(4, new System.Collections.Generic.HashSet<int>(drawn).Count);
+		Assert.True(luta.monster[drawn[0]].activeSelf);
 	}
 
 	[Fact]

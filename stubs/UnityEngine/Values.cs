@@ -86,7 +86,6 @@ namespace UnityEngine
 
     public struct Color
     {
-        public float r, g, b, a;
     }
 
     // Four bytes a pixel, in this order: the layout of a webcam frame in memory.
