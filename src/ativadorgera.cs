@@ -8,7 +8,8 @@ public class ativadorgera : MonoBehaviour {
 		
 	}
 	/// <summary>
-	/// Enables spawn_monster on this same object when a collider tagged "radius" is involved.
+	/// Enables spawn_monster on this same object while a collider tagged "radius" stays, and disables
+	/// it when that collider leaves.
 	/// </summary>
 	void OnTriggerStay(Collider other) {
 		if (other.tag == "radius") {
@@ -20,7 +21,7 @@ public class ativadorgera : MonoBehaviour {
 	}
 	void OnTriggerExit(Collider other){
 		if(other.tag=="radius"){
-			GetComponent<spawn_monster>().enabled = true;
+			GetComponent<spawn_monster>().enabled = false;
 		}
 		
 	}

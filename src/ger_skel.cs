@@ -42,7 +42,7 @@ public class ger_skel : MonoBehaviour {
 	
 	IEnumerator dead(){
 		yield return new WaitForSeconds (180f);
-		Destroy (monster);
+		Destroy (gameObject);
 	}
 	
 	
@@ -60,6 +60,12 @@ public class ger_skel : MonoBehaviour {
 			capture = 2;
 			
 		} else {
+			capture = 1;
+		}
+	}
+
+	void OnTriggerExit(Collider other){
+		if (other.tag == "usuario") {
 			capture = 1;
 		}
 	}

@@ -197,13 +197,13 @@ public class gerar_round : MonoBehaviour {
 			
 			
 
-		if (tipo == 1) {
+		if (tipo == 1 && monster [monstro1] != null) {
 			// This runs after the checks above, so every frame it shows the monster of the round
-			// just loaded.
+			// just loaded; in the frame a round ends, and after the last, that monster is destroyed.
 			monster [monstro1].gameObject.SetActive (true);
 		}
 		
-		if (tipo == 2) {
+		if (tipo == 2 && monster [monstro2] != null) {
 			monster [monstro2].gameObject.SetActive (true);
 		}
 

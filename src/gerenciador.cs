@@ -33,6 +33,7 @@ public class gerenciador : MonoBehaviour {
     public Text quitandatx;
     public float speed;
     public int valoranima;
+    int passos; // counts the moves, so only the latest voltar returns to idle
 
     public float longitude_atual, longitude_anterior, latitude_atual, latitude_anterior;
 
@@ -173,8 +174,12 @@ public class gerenciador : MonoBehaviour {
     IEnumerator voltar()
     {
 
+        int passo = ++passos;
         yield return new WaitForSeconds(2f);
-        valoranima = 1;
+        if (passo == passos)
+        {
+            valoranima = 1;
+        }
     }
 
 
@@ -214,6 +219,8 @@ public class gerenciador : MonoBehaviour {
 
     IEnumerator checar1()
     {
+        // Update levels up a first run before this wait ends, so the level loaded by Start is kept.
+        int levelinicial = level;
 
         yield return new WaitForSeconds(0.1f);
 
@@ -234,7 +241,7 @@ public class gerenciador : MonoBehaviour {
         }
 
         // A missing "level" key reads as 0, so a first run is set to level 1 with 50 basic balls.
-        if (level == 0)
+        if (levelinicial == 0)
         {
 
             PlayerPrefs.SetInt("level", 1);
@@ -987,9 +994,7 @@ public class gerenciador : MonoBehaviour {
         contadortx.text = contador.ToString() + " / 390";
 
 
-        // Only values 1 to 3 are mapped; one icon per nearby creature, capped at three. Values 1
-        // and 2 switch icons on but never off, so dropping from 3 to 1 leaves the higher icons
-        // shown.
+        // Only values 1 to 3 are mapped; one icon per nearby creature, capped at three.
         if (nearby <= 0)
         {
 
@@ -1002,6 +1007,8 @@ public class gerenciador : MonoBehaviour {
         {
 
             ne1.gameObject.SetActive(true);
+            ne2.gameObject.SetActive(false);
+            ne3.gameObject.SetActive(false);
 
         }
 
@@ -1011,6 +1018,7 @@ public class gerenciador : MonoBehaviour {
             ne1.gameObject.SetActive(true);
 
             ne2.gameObject.SetActive(true);
+            ne3.gameObject.SetActive(false);
 
 
         }

@@ -105,7 +105,7 @@ public class xmgHybridTracking : MonoBehaviour
 				myWebCamEngine.CaptureHeight = CaptureHeight;
 				myWebCamEngine.MirrorVideo = MirrorVideo;
 				myWebCamEngine.CameraFOVX = CameraFOVX;
-				myWebCamEngine.UseFrontal = false;
+				myWebCamEngine.UseFrontal = UseFrontal;
 
 				m_WebcamTexture = myWebCamEngine.CreateVideoCapturePlane();
 			}
@@ -141,7 +141,11 @@ public class xmgHybridTracking : MonoBehaviour
 		}
 		xzimgHybridRelease();
 
-		myWebCamEngine.ReleaseVideoCapturePlane();
+		// Refused permission creates no capture component.
+		if (myWebCamEngine != null)
+		{
+			myWebCamEngine.ReleaseVideoCapturePlane();
+		}
 
 		DisposeObjects();
 	}
@@ -350,8 +354,15 @@ public class xmgHybridTracking : MonoBehaviour
 
 	void DisposeObjects()
 	{
-		Destroy(m_pivot1.gameObject); 
-		Destroy(m_pivot2.gameObject);
+		// The pivots exist only once a frame was processed.
+		if (m_pivot1)
+		{
+			Destroy(m_pivot1.gameObject); 
+		}
+		if (m_pivot2)
+		{
+			Destroy(m_pivot2.gameObject);
+		}
 	}
 
 	Mesh createPlanarMesh()

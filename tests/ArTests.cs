@@ -18,10 +18,11 @@ public class ArTests : Stage
 		return shape;
 	}
 
-	void Tracker(bool mirror = true)
+	void Tracker(bool mirror = true, bool frontal = false)
 	{
 		tracker = Add<xmgHybridTracking>();
 		tracker.MirrorVideo = mirror;
+		tracker.UseFrontal = frontal;
 		tracker.CaptureWidth = 64;
 		tracker.CaptureHeight = 48;
 		Run(0.2f);
@@ -62,10 +63,11 @@ public class ArTests : Stage
 	}
 
 	[Fact]
-	public void UnmirroredVideoKeepsTheMarkersSide()
+	public void UnmirroredFrontCameraKeepsTheMarkersSide()
 	{
 		Shape("CGobject1");
-		Tracker(false);
+		Tracker(false, true);
+		Assert.True(tracker.GetComponent<xmgWebCamTexture>().UseFrontal);
 		var frame = new byte[64 * 48 * 4];
 		Classifier(0).CopyTo(frame, (7 * 64 + 3) * 4);
 
@@ -87,6 +89,10 @@ public class ArTests : Stage
 		Assert.Null(tracker.GetComponent<xmgWebCamTexture>());
 		Assert.Null(GameObject.Find("Pivot1"));
 		Assert.Equal(new[] { "" }, Host.Labels);
+
+		// Switched off, it releases the tracker without a capture or pivots to release.
+		tracker.enabled = false;
+		Assert.Equal(new[] { "quiting" }, Host.Log);
 	}
 
 	// A card with a renderer on a child and a collider and a wireframe on an inactive child, all off.

@@ -125,6 +125,8 @@ public class DeckAndBattleTests : Stage
 		}
 		Run(1);
 		Assert.Equal(5, PlayerPrefs.GetInt("round1"));
+		// A destroyed round monster is not switched on again.
+		Assert.Empty(Host.Log);
 	}
 
 	[Fact]
@@ -141,6 +143,12 @@ public class DeckAndBattleTests : Stage
 		Assert.All(drawn, m => Assert.InRange(m, 1, 38));
 		Assert.Equal(4, new System.Collections.Generic.HashSet<int>(drawn).Count);
 		Assert.True(luta.monster[drawn[0]].activeSelf);
+
+		Object.Destroy(luta.monster[drawn[0]]);
+		Run(0.2f);
+		Assert.Equal(2, PlayerPrefs.GetInt("round2"));
+		Assert.True(luta.monster[drawn[1]].activeSelf);
+		Assert.Empty(Host.Log);
 	}
 
 	[Fact]

@@ -65,6 +65,15 @@ public class MapObjectTests : Stage
 		monstro.gameObject.SendMessage("OnMouseDown");
 		Assert.Equal("capture", Host.SceneAsked);
 		Assert.Equal(12, PlayerPrefs.GetInt("valormonstro"));
+
+		// Once the user walks out, a tap captures nothing; after 180 s the monster is gone.
+		Host.SceneAsked = null;
+		monstro.gameObject.SendMessage("OnTriggerExit", Contact("usuario"));
+		monstro.gameObject.SendMessage("OnMouseDown");
+		Assert.Null(Host.SceneAsked);
+		Run(166);
+		Assert.True(monstro.gameObject == null);
+		Assert.Empty(Host.Log);
 	}
 
 	[Fact]
@@ -106,6 +115,9 @@ public class MapObjectTests : Stage
 		GameObject ogro = GameObject.Find("ogro(Clone)");
 		Assert.Equal(new Vector3(4, 0, 7), ogro.transform.position);
 		Assert.Single(Array.FindAll(UnityEngine.Object.FindObjectsOfType(typeof(GameObject)), g => g.name == "ogro(Clone)"));
+
+		gera.gameObject.SendMessage("OnTriggerExit", Contact("radius"));
+		Assert.False(spawn.enabled);
 	}
 
 	[Fact]

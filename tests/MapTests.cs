@@ -4,10 +4,13 @@ using Xunit;
 // Job 4: the map screen.
 public class MapTests : Stage
 {
-	[Fact]
-	public void FirstRunStartsAtLevelOneWithFiftyBalls()
+	// Without a stored xpmaximo the first frame already levels up; the balls are still given.
+	[Theory]
+	[InlineData(1000)]
+	[InlineData(0)]
+	public void FirstRunStartsAtLevelOneWithFiftyBalls(int xpmaximo)
 	{
-		PlayerPrefs.SetInt("xpmaximo", 1000);
+		PlayerPrefs.SetInt("xpmaximo", xpmaximo);
 		Add<gerenciador>();
 
 		Run(0.3f);

@@ -63,8 +63,13 @@ namespace UnityEngine
         }
 
         // Switching off a running object sends OnDisable to the started scripts in it and under it.
+        // A destroyed one throws, as in Unity.
         public void SetActive(bool value)
         {
+            if (destroyed)
+            {
+                throw new InvalidOperationException("The object " + name + " has been destroyed but is still accessed.");
+            }
             if (!value && activeInHierarchy)
             {
                 foreach (MonoBehaviour script in GetComponentsInChildren<MonoBehaviour>())
