@@ -35,7 +35,7 @@ public class gerattack1 : MonoBehaviour
     IEnumerator mon1()
     {
         yield return new WaitForSeconds(6);
-        (monster.GetComponent("Animation") as Animation).Play("attack");
+        monster.GetComponent<Animation>().Play("attack");
         StartCoroutine(mon2());
     }
 
@@ -43,7 +43,7 @@ public class gerattack1 : MonoBehaviour
     {
 
         yield return new WaitForSeconds(1.5f);
-        (monster.GetComponent("Animation") as Animation).Play("idle");
+        monster.GetComponent<Animation>().Play("idle");
         StartCoroutine(mon1());
     }
 
@@ -65,7 +65,7 @@ public class gerattack1 : MonoBehaviour
 
     void OnMouseDown()
     {
-        (click1.GetComponent("AudioSource") as AudioSource).Play();
+        click1.GetComponent<AudioSource>().Play();
         // Stored before the delayed load so the capture scene can read it.
         PlayerPrefs.SetInt("valormonstro", valormonstro);
         StartCoroutine(ok());

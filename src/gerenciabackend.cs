@@ -91,7 +91,7 @@ public class gerenciabackend : MonoBehaviour
 
     public void fechar()
     {
-        (click2.GetComponent("AudioSource") as AudioSource).Play();
+        click2.GetComponent<AudioSource>().Play();
         telaloja.gameObject.SetActive(false);
         telaconfig.gameObject.SetActive(false);
         telaName.gameObject.SetActive(false);
@@ -103,36 +103,36 @@ public class gerenciabackend : MonoBehaviour
 
     public void vai()
     {
-        (click.GetComponent("AudioSource") as AudioSource).Play();
+        click.GetComponent<AudioSource>().Play();
         // Only one of the two buttons is visible at a time, and each plays the opposite slide
         // animation.
         butonvai.gameObject.SetActive(false);
         butonvem.gameObject.SetActive(true);
-        (telas.GetComponent("Animation") as Animation).Play("vai");
+        telas.GetComponent<Animation>().Play("vai");
     }
     public void vem()
     {
-        (click.GetComponent("AudioSource") as AudioSource).Play();
+        click.GetComponent<AudioSource>().Play();
         butonvai.gameObject.SetActive(true);
         butonvem.gameObject.SetActive(false);
-        (telas.GetComponent("Animation") as Animation).Play("vem");
+        telas.GetComponent<Animation>().Play("vem");
     }
 
 
     public void moon()
     {
-        (click.GetComponent("AudioSource") as AudioSource).Play();
+        click.GetComponent<AudioSource>().Play();
         telamonstro.gameObject.SetActive(true);
     }
     public void te_ho()
     {
-        (click.GetComponent("AudioSource") as AudioSource).Play();
+        click.GetComponent<AudioSource>().Play();
         telahologram.gameObject.SetActive(true);
     }
 
     public void te_ca()
     {
-        (click.GetComponent("AudioSource") as AudioSource).Play();
+        click.GetComponent<AudioSource>().Play();
     }
 
 
@@ -141,7 +141,7 @@ public class gerenciabackend : MonoBehaviour
         // Each offline-map entry costs one hologram. With none, only the error sound plays.
         if (holograma >= 1)
         {
-            (click.GetComponent("AudioSource") as AudioSource).Play();
+            click.GetComponent<AudioSource>().Play();
             holograma = holograma - 1;
             // Update reloads holograma from PlayerPrefs every frame, so the deduction must be
             // saved here or it is undone.
@@ -150,54 +150,54 @@ public class gerenciabackend : MonoBehaviour
         }
         else
         {
-            (click2.GetComponent("AudioSource") as AudioSource).Play();
+            click2.GetComponent<AudioSource>().Play();
         }
     }
 
     public void loja()
     {
-        (click.GetComponent("AudioSource") as AudioSource).Play();
+        click.GetComponent<AudioSource>().Play();
         telaloja.gameObject.SetActive(true);
     }
     public void tename()
     {
-        (click.GetComponent("AudioSource") as AudioSource).Play();
+        click.GetComponent<AudioSource>().Play();
         telaName.gameObject.SetActive(true);
     }
 
     public void config()
     {
-        (click.GetComponent("AudioSource") as AudioSource).Play();
+        click.GetComponent<AudioSource>().Play();
         telaconfig.gameObject.SetActive(true);
     }
     public void trieno1()
     {
-        (click.GetComponent("AudioSource") as AudioSource).Play();
+        click.GetComponent<AudioSource>().Play();
         telatreino.gameObject.SetActive(true);
     }
 
     public void voltar11()
     {
-        (click.GetComponent("AudioSource") as AudioSource).Play();
+        click.GetComponent<AudioSource>().Play();
         Application.LoadLevel("idioma");
 
     }
 
     public void savename()
     {
-        (click2.GetComponent("AudioSource") as AudioSource).Play();
+        click2.GetComponent<AudioSource>().Play();
         PlayerPrefs.SetString("usuario", nome.text);
         telaName.gameObject.SetActive(false);
     }
 
     public void basic()
     {
-        (click.GetComponent("AudioSource") as AudioSource).Play();
+        click.GetComponent<AudioSource>().Play();
         tipo = 1;
     }
     public void gift1()
     {
-        (click.GetComponent("AudioSource") as AudioSource).Play();
+        click.GetComponent<AudioSource>().Play();
         tela1.gameObject.SetActive(true);
         // Persisted so the gift stays claimed after the app restarts.
         PlayerPrefs.SetInt("presente", 2);
@@ -205,14 +205,14 @@ public class gerenciabackend : MonoBehaviour
     }
     public void avanz()
     {
-        (click.GetComponent("AudioSource") as AudioSource).Play();
+        click.GetComponent<AudioSource>().Play();
         tipo = 2;
         Application.LoadLevel("load_main");
     }
 
     public void chamarmapa()
     {
-        (click.GetComponent("AudioSource") as AudioSource).Play();
+        click.GetComponent<AudioSource>().Play();
         // Only 1 and 2 lead anywhere. Any other tipo leaves the menu as it is.
         if (tipo == 1)
         {
@@ -226,7 +226,7 @@ public class gerenciabackend : MonoBehaviour
 
     public void chamararena()
     {
-        (click.GetComponent("AudioSource") as AudioSource).Play();
+        click.GetComponent<AudioSource>().Play();
         Application.LoadLevel("menuarena");
 
     }
@@ -240,26 +240,26 @@ public class gerenciabackend : MonoBehaviour
             moeda = moeda - 10;
             // Saved at once because Update rereads coin every frame.
             PlayerPrefs.SetInt("coin", moeda);
-            (click.GetComponent("AudioSource") as AudioSource).Play();
+            click.GetComponent<AudioSource>().Play();
             StartCoroutine(chamar_captura1());
             PlayerPrefs.SetInt("modotreino", 1);
         }
         else
         {
             PlayerPrefs.SetInt("modotreino", 0);
-            (click2.GetComponent("AudioSource") as AudioSource).Play();
+            click2.GetComponent<AudioSource>().Play();
         }
     }
     public void abrirtela()
     {
         telacap.gameObject.SetActive(true);
-        (click.GetComponent("AudioSource") as AudioSource).Play();
+        click.GetComponent<AudioSource>().Play();
     }
 
     public void fecharcaptura()
     {
         telacap.gameObject.SetActive(false);
-        (click2.GetComponent("AudioSource") as AudioSource).Play();
+        click2.GetComponent<AudioSource>().Play();
     }
 
     IEnumerator chamar_captura1()
