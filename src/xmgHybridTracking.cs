@@ -100,7 +100,7 @@ public class xmgHybridTracking : MonoBehaviour
 		{
 			if(myWebCamEngine == null)
 			{
-				myWebCamEngine = (xmgWebCamTexture) gameObject.AddComponent(typeof(xmgWebCamTexture));
+				myWebCamEngine = gameObject.AddComponent<xmgWebCamTexture>();
 				myWebCamEngine.CaptureWidth = CaptureWidth;
 				myWebCamEngine.CaptureHeight = CaptureHeight;
 				myWebCamEngine.MirrorVideo = MirrorVideo;
@@ -447,18 +447,18 @@ public class xmgHybridTracking : MonoBehaviour
 		gameObject.AddComponent<MeshFilter>().mesh = newMesh;
 
 		// Holds the video aspect ratio, width over height.
-		float myFov = 4.0f / 3.0f;
+		float videoAspect = 4.0f / 3.0f;
 		if(videoOptions.resolution_mode == 2)
 		{
-			myFov = 16.0f / 9.0f;
+			videoAspect = 16.0f / 9.0f;
 		}
 
 		double processedCameraFovX = CameraFOVX/2 * 0.017453292519943295;
 
 		// Converts horizontal FOV to vertical: 2·atan(tan(h/2)/aspect). For 45° at 4:3, tan 22.5°
 		// = 0.414, divided by 1.333 gives 0.311, so about 34.5° vertical.
-		float verticalFieldOfView = (float)( Math.Atan((1.0/(double)myFov) * Math.Tan(processedCameraFovX) ) * 2  );
-		Camera.main.fieldOfView = verticalFieldOfView * (180/ 3.1415926535f);
+		float verticalFieldOfView = (float)( Math.Atan((1.0/videoAspect) * Math.Tan(processedCameraFovX) ) * 2  );
+		Camera.main.fieldOfView = verticalFieldOfView * (180/ Mathf.PI);
 
 		if(Screen.orientation == ScreenOrientation.Portrait || Screen.orientation == ScreenOrientation.PortraitUpsideDown)
 		{
@@ -480,32 +480,32 @@ public class xmgHybridTracking : MonoBehaviour
 		{
 			// Half-extents of the view at distance 700. With 34.5° vertical: 700 × 0.311 ≈ 217.5
 			// high and 217.5 × 1.333 ≈ 290 wide.
-			double frustumWidth 	= distance * Math.Tan( Camera.main.fieldOfView/2 * 0.017453292519943295) * myFov;
-			double frustumHeigth2 	= distance * Math.Tan( Camera.main.fieldOfView/2 * 0.017453292519943295);
+			double frustumWidth 	= distance * Math.Tan( Camera.main.fieldOfView/2 * 0.017453292519943295) * videoAspect;
+			double frustumHeight 	= distance * Math.Tan( Camera.main.fieldOfView/2 * 0.017453292519943295);
 
 			if(MirrorVideo)
 			{
 				// A negative x scale mirrors the video. myFrontal of -1 flips both axes, which
 				// turns the image by 180°.
-				transform.localScale = new Vector3( myFrontal * (float)(-frustumWidth), myFrontal * (float)(frustumHeigth2), 1);
+				transform.localScale = new Vector3( myFrontal * (float)(-frustumWidth), myFrontal * (float)(frustumHeight), 1);
 			}
 			else
 			{
-				transform.localScale = new Vector3(myFrontal * (float)(frustumWidth), myFrontal * (float)(frustumHeigth2), 1);
+				transform.localScale = new Vector3(myFrontal * (float)(frustumWidth), myFrontal * (float)(frustumHeight), 1);
 			}
 		}
 		else
 		{
-			double frustumWidth 	= distance * Math.Tan( Camera.main.fieldOfView/2 * 0.017453292519943295) / myFov;
-			double frustumHeigth2 	= distance * Math.Tan( Camera.main.fieldOfView/2 * 0.017453292519943295);
+			double frustumWidth 	= distance * Math.Tan( Camera.main.fieldOfView/2 * 0.017453292519943295) / videoAspect;
+			double frustumHeight 	= distance * Math.Tan( Camera.main.fieldOfView/2 * 0.017453292519943295);
 
 			if(MirrorVideo)
 			{
-				transform.localScale = new Vector3((float)(-frustumWidth), (float)(frustumHeigth2), 1);
+				transform.localScale = new Vector3((float)(-frustumWidth), (float)(frustumHeight), 1);
 			}
 			else
 			{
-				transform.localScale = new Vector3((float)(frustumWidth), (float)(frustumHeigth2), 1);
+				transform.localScale = new Vector3((float)(frustumWidth), (float)(frustumHeight), 1);
 			}
 		}
 

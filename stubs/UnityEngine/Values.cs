@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine: vectors, rotations and colours, with the members that the scripts
+// Stand-in for the Unity engine: vectors, rotations, colours and pi, with the members that the scripts
 // in src/ call. Rotations follow Unity's convention: Euler turns about z, then x, then y, and
 // eulerAngles reads them back in 0..360.
 using System;
@@ -86,6 +86,11 @@ namespace UnityEngine
 
     public struct Color
     {
+    }
+
+    public static class Mathf
+    {
+        public const float PI = (float)Math.PI;
     }
 
     // Four bytes a pixel, in this order: the layout of a webcam frame in memory.
