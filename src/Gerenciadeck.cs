@@ -116,7 +116,7 @@ public class gerenciadeck : MonoBehaviour {
 
 		// A missing key returns an empty string, so the placeholder name is shown instead.
 		if (nomeuser == string.Empty) {
-			nomeuser = ("Your Name");
+			nomeuser = "Your Name";
 			nome1.text = nomeuser;
 		}
 

@@ -19,7 +19,7 @@ public class torrenomes : MonoBehaviour {
 	void OnMouseUp()
 	{
 		PlayerPrefs.SetInt ("stop1", 2);
-		PlayerPrefs.SetString ("magicstop",nometeu.name.ToString());
+		PlayerPrefs.SetString ("magicstop",nometeu.name);
 
 
 		if(montorre==2)
@@ -30,7 +30,7 @@ public class torrenomes : MonoBehaviour {
 
 			StartCoroutine(pegar());
 
-			PlayerPrefs.SetString ("magicstop",nometeu.name.ToString());
+			PlayerPrefs.SetString ("magicstop",nometeu.name);
 		}
 		
 	}
