@@ -4,7 +4,7 @@ using UnityEngine;
 using Vuforia;
 using Xunit;
 
-// Jobs 14 and 15: AR marker tracking and AR card tracking.
+// AR marker tracking and AR card tracking.
 public class ArTests : Stage
 {
 	xmgHybridTracking tracker;

@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// Jobs 9, 10 and 11: the card deck, the battle rounds, the fighter and the battle animations.
+// The card deck, the battle rounds, the fighter and the battle animations.
 public class DeckAndBattleTests : Stage
 {
 	[Fact]

@@ -2,7 +2,7 @@ using System;
 using UnityEngine;
 using Xunit;
 
-// Jobs 6, 7 and 8: the tower, the map creatures, the spawners and followers.
+// The tower, the map creatures, the spawners and followers.
 public class MapObjectTests : Stage
 {
 	[Fact]

@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// Job 4: the map screen.
+// The map screen.
 public class MapTests : Stage
 {
 	// Without a stored xpmaximo the first frame already levels up; the balls are still given.

@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// Jobs 1 and 2: the launch reset and the main menu.
+// The launch reset and the main menu.
 public class MenuTests : Stage
 {
 	[Fact]

@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// Job 5: the reward box.
+// The reward box.
 public class RewardBoxTests : Stage
 {
 	[Fact]

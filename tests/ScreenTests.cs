@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// Jobs 12 and 13: language and views, screen helpers.
+// Language and views, screen helpers.
 public class ScreenTests : Stage
 {
 	[Fact]
